@@ -26,12 +26,16 @@ public class AlphaControl : MonoBehaviour
 	{
 		SkinOnBtn.SetActive(false);
 		SkinOffBtn.SetActive(true);
+		transparency = false;
+		AlphaColorSliderControl();
 	}
 
 	public void SkinOff()
 	{
 		SkinOnBtn.SetActive(true);
 		SkinOffBtn.SetActive(false);			
+		transparency = true;
+		AlphaColorSliderControl();
 	}
 
 	/// <summary>
