@@ -112,6 +112,9 @@ public class MenuTests : SceneTest
 		Assert.Equal(Color.red, stroke.color);
 		Assert.Equal(new Vector2(100, 100), stroke.from);
 		Assert.Equal(new Vector2(200, 150), stroke.to);
+		// After a release, the next stroke starts where the mouse is, not joined to the last one.
+		Run("mouse 400 400");
+		Assert.Equal(new Vector2(400, 400), DrawLine.line.drawn.Last().from);
 
 		Run("click UI Root/Pen PenOff", "click UI Root/Pen LimitDraw");
 		Assert.Empty(DrawLine.line.drawn);

@@ -19,8 +19,6 @@ namespace UnityEngine
 		internal virtual bool alive { get { return true; } }
 
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && o.alive; }
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object
@@ -94,9 +92,7 @@ namespace UnityEngine
 			if (name.Contains("/"))
 			{
 				string[] parts = name.Trim('/').Split(new[] { '/' }, 2);
-				var roots = Engine.roots.Where(r => r.name == parts[0]);
-				if (!name.StartsWith("/")) roots = Engine.All().Where(t => t.name == parts[0]);
-				found = roots.Select(r => parts.Length == 1 ? r : r.Find(parts[1])).FirstOrDefault(t => t != null && t.gameObject.activeInHierarchy);
+				found = Engine.roots.Where(r => r.name == parts[0]).Select(r => parts.Length == 1 ? r : r.Find(parts[1])).FirstOrDefault(t => t != null && t.gameObject.activeInHierarchy);
 			}
 			else found = Engine.All().FirstOrDefault(t => t.name == name && t.gameObject.activeInHierarchy);
 			return found == null ? null : found.gameObject;

@@ -60,7 +60,6 @@ namespace UnityEngine
 		public void SetFloat(string property, float value) { properties[property] = value; }
 		public void SetColor(string property, Color value) { properties[property] = value; }
 		public float GetFloat(string property) { return properties.TryGetValue(property, out var v) ? (float)v : 0; }
-		public Color GetColor(string property) { return properties.TryGetValue(property, out var v) ? (Color)v : Color.clear; }
 
 		public override string ToString() { return name + " [" + (shader == null ? "no shader" : shader.name) + "] " + color; }
 	}

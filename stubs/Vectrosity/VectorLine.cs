@@ -20,14 +20,12 @@ namespace Vectrosity
 		readonly Vector2[] points;
 		readonly Color[] colors;
 
-		public string name;
 		public int minDrawIndex;
 		public int maxDrawIndex;
 		public readonly List<Segment> drawn = new List<Segment>();
 
 		public VectorLine(string name, Vector2[] points, Color[] colors, Material material, float width, LineType lineType, Joins joins)
 		{
-			this.name = name;
 			this.points = points;
 			this.colors = colors;
 		}
