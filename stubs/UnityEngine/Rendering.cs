@@ -3,6 +3,7 @@
 // drawn; cameras map between screen and world, and rays hit box colliders.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace UnityEngine
@@ -61,7 +62,12 @@ namespace UnityEngine
 		public void SetColor(string property, Color value) { properties[property] = value; }
 		public float GetFloat(string property) { return properties.TryGetValue(property, out var v) ? (float)v : 0; }
 
-		public override string ToString() { return name + " [" + (shader == null ? "no shader" : shader.name) + "] " + color; }
+		/// <summary>Name, shader and colour, then each value that SetFloat or SetColor set, as name=value.</summary>
+		public override string ToString()
+		{
+			return name + " [" + (shader == null ? "no shader" : shader.name) + "] " + color
+				+ string.Concat(properties.Select(p => " " + p.Key + "=" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
+		}
 	}
 
 	public class Renderer : Behaviour
