@@ -87,7 +87,7 @@ public class CombiSubBtn : MonoBehaviour {
                 transform.parent.GetComponent<UIGrid>().keepWithinPanel = true;
                 SpringPanel.Begin (transform.parent.parent.GetComponent<UIPanel> ().cachedGameObject,
 					new Vector3 (90.1f, -33.31502f + 41 * (No - 9), 0), 4f);
-			} else if (No > transform.parent.childCount - 10) {
+			} else if (No >= transform.parent.childCount - 10) {
 				SpringPanel.Begin (transform.parent.parent.GetComponent<UIPanel> ().cachedGameObject,
 					new Vector3 (90.1f, -33.31502f + 41 * (transform.parent.childCount-20), 0), 4f);
 			}

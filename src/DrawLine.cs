@@ -30,7 +30,7 @@ public class DrawLine : MonoBehaviour
 	public bool DoNotRun = true;
 	private Color tempColor;
 
-	void Start()
+	void OnEnable()
 	{
 		DefalutDrawSetting();
 	}
@@ -132,9 +132,10 @@ public class DrawLine : MonoBehaviour
 
 		Ray camToWorld = Camera.allCameras[0].ScreenPointToRay( positionStart );
 
+		// A release over the UI still ends the stroke.
 		if (Physics.Raycast(camToWorld, out hit, Mathf.Infinity))
 		{
-			if (hit.transform.gameObject.layer == 5)
+			if (hit.transform.gameObject.layer == 5 && !Input.GetMouseButtonUp(0))
 			{
 				return;
 			}
@@ -144,7 +145,7 @@ public class DrawLine : MonoBehaviour
 
 		if (Physics.Raycast(camToWorld2, out hit, Mathf.Infinity))
 		{
-			if (hit.transform.gameObject.layer == 5)
+			if (hit.transform.gameObject.layer == 5 && !Input.GetMouseButtonUp(0))
 			{
 				return;
 			}
@@ -192,6 +193,7 @@ public class DrawLine : MonoBehaviour
 		}
 		
 		lineIndex = 0;
+		VectorLine.Destroy (ref line);
 		DefalutDrawSetting();
         line.maxDrawIndex = 1;
 		
@@ -267,7 +269,7 @@ public class DrawLine : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The static line is destroyed here, so a new one is built on the next Start.
+	/// The static line is destroyed here, so a new one is built on the next OnEnable.
 	/// </summary>
 	void OnDisable()
 	{

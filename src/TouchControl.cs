@@ -144,12 +144,10 @@ public class TouchControl : MonoBehaviour {
 	}
 	public void FocusOn(){
 		KyungHyulPointB kh = tCollider.GetComponent<KyungHyulPointB> ();
-		if (kh != null) {
-			oX = kh.eulerAngles.y;
-			oY = kh.eulerAngles.x;
-			StartCoroutine(SmoothMove(tCollider.transform.position,Quaternion.Euler (oY, oX, oZ),kh.pOffset,kh.FOV));
-
-		}
+		if (kh == null) return;
+		oX = kh.eulerAngles.y;
+		oY = kh.eulerAngles.x;
+		StartCoroutine(SmoothMove(tCollider.transform.position,Quaternion.Euler (oY, oX, oZ),kh.pOffset,kh.FOV));
 
 		foreach(GameObject R in kh.ActiveRulers)
 			if (RulerManager.RulerSet) R.SetActive (true);

@@ -115,11 +115,20 @@ public class MenuTests : SceneTest
 		// After a release, the next stroke starts where the mouse is, not joined to the last one.
 		Run("mouse 400 400");
 		Assert.Equal(new Vector2(400, 400), DrawLine.line.drawn.Last().from);
+		// So does a release over a button.
+		Run("mouse 1200 310", "release", "mouse 500 500");
+		Assert.Equal(new Vector2(500, 500), DrawLine.line.drawn.Last().from);
 
 		Run("click UI Root/Pen PenOff", "click UI Root/Pen LimitDraw");
 		Assert.Empty(DrawLine.line.drawn);
 		Assert.Equal(1, TouchControl._LockSpeed);
 		Assert.False(Get<BoxCollider>("UI Root/Pen/Red").enabled);
+
+		// Turned off and on again, the pen draws on a new line.
+		Obj("UI Root/Pen").SetActive(false);
+		Obj("UI Root/Pen").SetActive(true);
+		Run("click UI Root/Pen LineColorSetBlack", "mouse 600 600", "mouse 650 650");
+		Assert.Equal(Color.black, DrawLine.line.drawn.Last().color);
 	}
 
 	[Fact]

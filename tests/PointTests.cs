@@ -30,6 +30,10 @@ public class PointTests : SceneTest
 	{
 		Run("tap James/Body");
 		Assert.Null(TouchControl.SelectKRName);
+		// The model, which Reset leaves as tCollider, is no point to focus on.
+		TouchControl.oneThis.FocusOn();
+		Run("wait 1");
+		Near(new Vector3(0, 140, 0), At("CameraTarget"));
 		Run("tap James/CV/CV/Layer_2");
 		Assert.Equal(string.Empty, TouchControl.KHDirection);
 		Near(At("James/CV/CV/Layer_2"), At("TwinkleR"));
