@@ -46,14 +46,14 @@ public class TouchControl : MonoBehaviour {
 	public static float PinchTime;
 	public static float _LockSpeed = 1f;
 
-	private bool DontLeftClcik;
+	private bool DontLeftClick;
 	private bool DontRightClick;
     private Vector3 ResetPositionValue;
     public static string KHDirection = "R";
     public static string KHOtherDir = "L";
 
 
-    private bool isSmoothMoveing;
+    private bool isSmoothMoving;
 
 	/// <summary>
 	/// Writes through this property are clamped to MaxZoom..45. The same value is also used as the
@@ -77,7 +77,7 @@ public class TouchControl : MonoBehaviour {
         camera_distance = 20;
         Camera.main.fieldOfView = 20;
         CameraTarget.position = new Vector3(0f, 140f, 0f);
-        if ((bool)GetComponent<Rigidbody>())
+        if (GetComponent<Rigidbody>())
         {
             GetComponent<Rigidbody>().freezeRotation = true;
         }
@@ -117,10 +117,10 @@ public class TouchControl : MonoBehaviour {
 		// example, a name ending in _R gives KHDirection "R" and KHOtherDir "L".
 		if (tCollider.transform.parent.name != "GV" && tCollider.transform.parent.name != "CV")
 		{
-			string[] tUT = tCollider.transform.parent.name.Split('_');
+			string[] nameParts = tCollider.transform.parent.name.Split('_');
 			SelectKHNum = tCollider.GetComponent<KyungHyulPointB> ().No;
 			SelectKRName = tCollider.GetComponent<KyungHyulPointB> ().KRName;
-			KHDirection = tUT [1];
+			KHDirection = nameParts [1];
 			if (KHDirection == "R") {
 				KHOtherDir = "L";
 			}else if (KHDirection == "L") {
@@ -169,7 +169,7 @@ public class TouchControl : MonoBehaviour {
 	void OnDrag(DragGesture gesture){
 		if (LimitControl) return;
 		if (Time.time < nextDragTime) return;
-		if (DontLeftClcik) return;
+		if (DontLeftClick) return;
 		// Only the dominant axis of a drag is applied. A drag with equal x and y movement does
 		// nothing.
 		if(Mathf.Abs(gesture.DeltaMove.x) > Mathf.Abs(gesture.DeltaMove.y))
@@ -244,7 +244,7 @@ public class TouchControl : MonoBehaviour {
             if (Mathf.Abs(ResetPositionValue.x) > 70 + Camera.main.fieldOfView * 2 + Mathf.Abs(oY) || ResetPositionValue.y > 150 + Camera.main.fieldOfView * 2 || Mathf.Abs(ResetPositionValue.z) > 70 + Camera.main.fieldOfView * 2 + Mathf.Abs(oY) || ResetPositionValue.y < -(150 + Camera.main.fieldOfView * 2)) EscapesCamera = true;
             else if (Mathf.Abs(ResetPositionValue.x) < 70 + Camera.main.fieldOfView * 2 + Mathf.Abs(oY) || ResetPositionValue.y < 150 + Camera.main.fieldOfView * 2 || Mathf.Abs(ResetPositionValue.z) < 70 + Camera.main.fieldOfView * 2 + Mathf.Abs(oY) || ResetPositionValue.y > -(150 + Camera.main.fieldOfView * 2)) EscapesCamera = false;
         }
-        if (EscapesCamera && !isSmoothMoveing)
+        if (EscapesCamera && !isSmoothMoving)
         {
             // While escaped, the pan offset shrinks by 5% each frame until it is back within
             // bounds.
@@ -253,7 +253,7 @@ public class TouchControl : MonoBehaviour {
         }
 
         // During SmoothMove the coroutine owns oRotation, so user rotation must not overwrite it.
-        if (!isSmoothMoveing)
+        if (!isSmoothMoving)
             {
                 oRotation = Quaternion.Euler(oY, oX, oZ);
             }
@@ -285,7 +285,7 @@ public class TouchControl : MonoBehaviour {
 	}
 
 	IEnumerator SmoothMove(Vector3 toPosition,Quaternion toRotation,Vector3 toMovePosition,float toFOV){
-		isSmoothMoveing = true;
+		isSmoothMoving = true;
 		Vector3 fromPosition = CameraTarget.position;
 		Quaternion fromRotation = oRotation;
 		Vector3 fromMovePosition = MovePosition;
@@ -306,6 +306,6 @@ public class TouchControl : MonoBehaviour {
 		CameraTarget.position = toPosition;
 		oRotation = toRotation;
 		MovePosition = toMovePosition;
-		isSmoothMoveing = false;
+		isSmoothMoving = false;
 	}
 }
