@@ -28,14 +28,14 @@ public class DrawLine : MonoBehaviour
 	public UISprite Black;
 	
 	public bool DoNotRun = true;
-	private Color tempColor;
+	private Color penColor;
 
 	void OnEnable()
 	{
-		DefalutDrawSetting();
+		DefaultDrawSetting();
 	}
 
-	private void DefalutDrawSetting()
+	private void DefaultDrawSetting()
     {
         linePoints = new Vector2[maxPoints];
 
@@ -194,12 +194,12 @@ public class DrawLine : MonoBehaviour
 		
 		lineIndex = 0;
 		VectorLine.Destroy (ref line);
-		DefalutDrawSetting();
+		DefaultDrawSetting();
         line.maxDrawIndex = 1;
 		
 		for (int i = line.maxDrawIndex; i < (lineColors.Length - 1); i++)
 		{
-			line.SetColor(tempColor, i);
+			line.SetColor(penColor, i);
 		}
 	}
 
@@ -216,7 +216,7 @@ public class DrawLine : MonoBehaviour
 		{
 			line.SetColor(Color.red, i);
 		}
-		tempColor = Color.red;
+		penColor = Color.red;
 	}
 	
 	public void LineColorSetBlue()
@@ -231,7 +231,7 @@ public class DrawLine : MonoBehaviour
 		{
 			line.SetColor(Color.blue, i);
 		}
-		tempColor = Color.blue;
+		penColor = Color.blue;
 	}
 	
 	public void LineColorSetBlack()
@@ -246,7 +246,7 @@ public class DrawLine : MonoBehaviour
 		{
 			line.SetColor(Color.black, i);
 		}
-		tempColor = Color.black;
+		penColor = Color.black;
 	}
 
 	void OnClick()
