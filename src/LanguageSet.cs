@@ -200,7 +200,7 @@ public class LanguageSet : MonoBehaviour {
 		CombinationTapSet();
 		for(int i = 0; i < SubBtnRoots.Length; i++)
 		{
-			SebMenuTitleSet(SubBtnRoots[i].Find("SubTitle"));
+			SubMenuTitleSet(SubBtnRoots[i].Find("SubTitle"));
 		}
 	}
 	
@@ -283,7 +283,7 @@ public class LanguageSet : MonoBehaviour {
 		CombinationTapSet();
 		for(int i = 0; i < SubBtnRoots.Length; i++)
 		{
-			SebMenuTitleSet(SubBtnRoots[i].Find("SubTitle"));
+			SubMenuTitleSet(SubBtnRoots[i].Find("SubTitle"));
 		}
 	}
 	
@@ -366,7 +366,7 @@ public class LanguageSet : MonoBehaviour {
 		CombinationTapSet();
 		for(int i = 0; i < SubBtnRoots.Length; i++)
 		{
-			SebMenuTitleSet(SubBtnRoots[i].Find("SubTitle"));
+			SubMenuTitleSet(SubBtnRoots[i].Find("SubTitle"));
 		}
 	}
 	
@@ -386,11 +386,11 @@ public class LanguageSet : MonoBehaviour {
 			// The "Scroll View" child of TapRoot is not a tab button and has no language labels,
 			// so it is left out.
 			if(TapRoot.GetChild(i).name !="Scroll View")
-				TapButtonSet2(TapRoot.GetChild(i));
+				TapButtonLabelSet(TapRoot.GetChild(i));
 		}
 	}
 	
-	void TapButtonSet2(Transform TapBtn)
+	void TapButtonLabelSet(Transform TapBtn)
 	{
 		for(int i = 0; i < TapBtn.childCount; i++)
 		{
@@ -478,7 +478,7 @@ public class LanguageSet : MonoBehaviour {
 		}
 	}
 	
-	void SebMenuTitleSet(Transform Subtitle)
+	void SubMenuTitleSet(Transform Subtitle)
 	{
 		SubTitleLabel = Subtitle.Find("Label").GetComponent<UILabel>();
 		SubTitleLabel2 = Subtitle.Find("Label2").GetComponent<UILabel>();
