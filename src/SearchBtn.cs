@@ -16,7 +16,7 @@ public class SearchBtn : MonoBehaviour {
         KeyWordsfile = (TextAsset)Resources.Load("Keywords");
         // Splitting on "\n" only leaves any "\r" attached to the last field, so that field will
         // not match.
-        string[] eachLine = KeyWordsfile.text.Split("\n"[0]);
+        string[] eachLine = KeyWordsfile.text.Split('\n');
 
         var splitName = gameObject.name;
         foreach (var item in KRname)
@@ -56,9 +56,9 @@ public class SearchBtn : MonoBehaviour {
         tabMenuFind.GetComponent<btnControl>().CountChildKR();
         var num = int.Parse(KHPname.Substring(2));
 
-        Transform Others = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
+        Transform scrollView = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
         // The point numbers in the list start at 1 and the grid index starts at 0.
-        Others.Find("KHUIGrid").transform.GetChild(num - 1).GetComponent<khClick>().Click();
+        scrollView.Find("KHUIGrid").transform.GetChild(num - 1).GetComponent<khClick>().Click();
 
     }
 

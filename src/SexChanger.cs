@@ -42,8 +42,8 @@ public class SexChanger : MonoBehaviour
             Transform tabMenuFind = GameObject.Find("TabMenu").transform.Find(khClick.CurKRName).transform;
             tabMenuFind.GetComponent<btnControl>().CountChildKR();
 
-            Transform Others = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
-            Others.Find("KHUIGrid").transform.GetChild(TouchControl.SelectKHNum).GetComponent<khClick>().KHPointSet();
+            Transform scrollView = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
+            scrollView.Find("KHUIGrid").transform.GetChild(TouchControl.SelectKHNum).GetComponent<khClick>().KHPointSet();
 
             // 웨이포인트 처리
             GameObject Waypoint1 = GameObject.Find("Waypoints1");
@@ -87,8 +87,8 @@ public class SexChanger : MonoBehaviour
             Transform tabMenuFind = GameObject.Find("TabMenu").transform.Find(khClick.CurKRName).transform;
             tabMenuFind.GetComponent<btnControl>().CountChildKR();
 
-            Transform Others = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
-            Others.Find("KHUIGrid").transform.GetChild(TouchControl.SelectKHNum).GetComponent<khClick>().KHPointSet();
+            Transform scrollView = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
+            scrollView.Find("KHUIGrid").transform.GetChild(TouchControl.SelectKHNum).GetComponent<khClick>().KHPointSet();
 
             // 웨이포인트 처리
             GameObject Waypoint2 = GameObject.Find("Waypoints2");

@@ -45,10 +45,10 @@ public class TapHistory : MonoBehaviour {
         Transform tabMenuFind = GameObject.Find("TabMenu").transform.Find(khClick.CurKRName).transform;
         tabMenuFind.GetComponent<btnControl>().CountChildKR();
 
-        Transform Others = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
+        Transform scrollView = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
         // Here the stored number is already a zero-based grid index, unlike the search path, which
         // subtracts 1.
-        Others.Find("KHUIGrid").transform.GetChild(no).GetComponent<khClick>().KHPointSet();
+        scrollView.Find("KHUIGrid").transform.GetChild(no).GetComponent<khClick>().KHPointSet();
     }
 
     public void RedoKHpoint()
@@ -75,8 +75,8 @@ public class TapHistory : MonoBehaviour {
         Transform tabMenuFind = GameObject.Find("TabMenu").transform.Find(khClick.CurKRName).transform;
         tabMenuFind.GetComponent<btnControl>().CountChildKR();
 
-        Transform Others = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
-        Others.Find("KHUIGrid").transform.GetChild(no).GetComponent<khClick>().KHPointSet();
+        Transform scrollView = tabMenuFind.GetComponent<btnControl>().ScrollObject.transform.Find("Scroll View");
+        scrollView.Find("KHUIGrid").transform.GetChild(no).GetComponent<khClick>().KHPointSet();
     }
    
 }
