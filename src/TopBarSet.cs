@@ -8,7 +8,7 @@ public class TopBarSet : MonoBehaviour {
 
         // Width becomes Screen.width * manualWidth / Screen.width, which is manualWidth apart from
         // float rounding. For example, with manualWidth 1280 the bar is 1280 wide on any screen.
-        float manualRatio = (float)UIrootObj.GetComponent<UIRoot>().manualWidth / (float)Screen.width;
+        float manualRatio = (float)UIrootObj.manualWidth / Screen.width;
         gameObject.GetComponent<UISprite>().width = (int)(Screen.width * manualRatio);
     }
 	
