@@ -80,11 +80,11 @@ public class CreateText : MonoBehaviour
 	public string Build_khName(GameObject thisGameObject)
 	
 	{
-		string part1 = thisGameObject.name;
+		string khName = thisGameObject.name;
 		
-		part1 = thisGameObject.transform.parent.name + part1.Remove(0, part1.IndexOf("Layer") + 5);
+		khName = thisGameObject.transform.parent.name + khName.Remove(0, khName.IndexOf("Layer") + 5);
 		
-		return part1;
+		return khName;
 	}
 	
 	
@@ -385,13 +385,13 @@ public class CreateText : MonoBehaviour
 			loadNode = newNode.ChildNodes.Item(1);
 		}
 		
-		float arg1 = Convert.ToSingle(loadNode.FirstChild.InnerText);
+		float x = Convert.ToSingle(loadNode.FirstChild.InnerText);
 		
-		float arg2 = Convert.ToSingle(loadNode.ChildNodes.Item(1).InnerText);
+		float y = Convert.ToSingle(loadNode.ChildNodes.Item(1).InnerText);
 		
-		float arg3 = Convert.ToSingle(loadNode.LastChild.InnerText);
+		float z = Convert.ToSingle(loadNode.LastChild.InnerText);
 		
-		return new Vector3(arg1, arg2, arg3);
+		return new Vector3(x, y, z);
 	}
 
 	/// <summary>
@@ -450,9 +450,9 @@ public class CreateText : MonoBehaviour
 		
 		loadNode = newNode.ChildNodes.Item(2);
 		
-		float arg1 = Convert.ToSingle(loadNode.ChildNodes.Item(0).InnerText);		
+		float fov = Convert.ToSingle(loadNode.ChildNodes.Item(0).InnerText);		
 		
-		return arg1;
+		return fov;
 	}
 	
 	void OnDrag()
